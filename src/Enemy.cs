@@ -678,6 +678,7 @@ public class Enemy : MonoBehaviour
         if (other.gameObject.tag == "Player")
         {
             hp -= other.gameObject.GetComponent<Bullet>().dmg;
+            currentSprite.color = Color.red;
             rb.AddForce(new Vector2(other.GetComponent<Rigidbody2D>().velocity.normalized.x, other.GetComponent<Rigidbody2D>().velocity.normalized.y) * PlayerState.Instance.localPlayerData.knockBack);
             if (hp <= 0)
             {

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Bullet : MonoBehaviour
+{
+    public float dmg;
+    public float range;
+}

@@ -1,0 +1,5 @@
+[System.Serializable]
+public class PlayerData
+{
+    public float knockBack;
+}

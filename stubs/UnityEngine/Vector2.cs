@@ -1,0 +1,40 @@
+// Stand-in for Unity's API (UnityEngine.Vector2): only the members this project calls.
+namespace UnityEngine
+{
+    public struct Vector2
+    {
+        public float x;
+        public float y;
+
+        public Vector2(float x, float y)
+        {
+            this.x = x;
+            this.y = y;
+        }
+
+        public Vector2 normalized
+        {
+            get { return ((Vector3)this).normalized; }
+        }
+
+        public static Vector2 operator *(Vector2 v, float d)
+        {
+            return new Vector2(v.x * d, v.y * d);
+        }
+
+        public static implicit operator Vector3(Vector2 v)
+        {
+            return new Vector3(v.x, v.y, 0);
+        }
+
+        public static implicit operator Vector2(Vector3 v)
+        {
+            return new Vector2(v.x, v.y);
+        }
+
+        public override string ToString()
+        {
+            return string.Format("({0:F2}, {1:F2})", x, y);
+        }
+    }
+}
