@@ -47,7 +47,8 @@ public static class Host
         Send("Start");
     }
 
-    // One frame: FixedUpdate and Update, then the Attack clip's Shoot event where the trigger was set.
+    // One frame: FixedUpdate and Update, then the Attack clip's Shoot event where the trigger was set
+    // and the Animator runs: one frozen at speed 0, as through the hit flash, plays no clip until it runs again.
     public static void Frame(float deltaTime)
     {
         Time.deltaTime = deltaTime;
@@ -55,7 +56,7 @@ public static class Host
         Send("Update");
         foreach (Animator animator in Object.FindObjectsOfType<Animator>())
         {
-            if (animator.GetBool("Attack"))
+            if (animator.speed > 0 && animator.GetBool("Attack"))
             {
                 animator.ResetTrigger("Attack");
                 animator.transform.parent.gameObject.SendMessage("Shoot");
