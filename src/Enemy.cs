@@ -216,14 +216,14 @@ public class Enemy : MonoBehaviour
                 minFireRate = 3;
                 maxFireRate = 5;
                 bulletSize = 1;
-                bulletSpeed = 2f;
+                bulletSpeed = 600;
                 break;
             case shootingTypes.axisPenetrations:
                 dmg = 5;
                 minFireRate = 4;
                 maxFireRate = 6;
                 bulletSize = 2;
-                bulletSpeed = 2;
+                bulletSpeed = 600;
                 break;
             default:
                 break;
@@ -675,7 +675,7 @@ public class Enemy : MonoBehaviour
 
     public void OnTriggerEnter2D(Collider2D other)
     {
-        if (other.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player" && hp > 0)
         {
             hp -= other.gameObject.GetComponent<Bullet>().dmg;
             currentSprite.color = Color.red;

@@ -36,7 +36,7 @@ public class EnemyTests
         Assert.Equal(5, enemy.dmg);
         Assert.Equal(3, enemy.minFireRate);
         Assert.Equal(5, enemy.maxFireRate);
-        Assert.Equal(2, enemy.bulletSpeed);
+        Assert.Equal(600, enemy.bulletSpeed);
         Assert.Equal("Enemy0", enemy.currentSprite.sprite.name);
     }
 
@@ -164,7 +164,7 @@ public class EnemyTests
 
     [Theory]
     [InlineData(Enemy.shootingTypes.directions, 0.2f, 0.6f, 1, 600)]
-    [InlineData(Enemy.shootingTypes.axisPenetrations, 4, 6, 2, 2)]
+    [InlineData(Enemy.shootingTypes.axisPenetrations, 4, 6, 2, 600)]
     public void SetEnemy_GivesEachShootingTypeItsValues(Enemy.shootingTypes sType, float minFireRate, float maxFireRate, float bulletSize, float bulletSpeed)
     {
         Enemy enemy = Spawn(false, e => e.sType = sType);
