@@ -184,8 +184,7 @@ public class Enemy : MonoBehaviour
 
     void RandomizeEnemy()
     {
-        int tmp = Random.Range(0, 2);
-        sType = (shootingTypes)tmp;
+        sType = (shootingTypes)Random.Range(0, 2);
     }
 
     void RandomizeTimeToNextShot()
@@ -684,7 +683,7 @@ public class Enemy : MonoBehaviour
             {
                 gc.enemyCount++;
                 GameGUI.Instance.SetMagText();
-                    var tmp = Instantiate(boxParticle, transform.position, Quaternion.identity) as GameObject;
+                    Instantiate(boxParticle, transform.position, Quaternion.identity);
                     Destroy(gameObject);
             }
             if (actionOnImpact)
